@@ -18,9 +18,14 @@ public class ChartReportClass
     /// </summary>
     public int CrystalRpt(string Param1name, string Param1value, string Param2name, string Param2value, string Param3name, string Param3value, string Param4name, string Param4value, string Param5name, string Param5value, string Param6name, string Param6value, string Param7name, string Param7value, string Param8name, string Param8value, string Param9name, string Param9value, string Param10name, string Param10value, string Param11name, string Param11value, string Param12name, string Param12value, string Param13name, string Param13value, string Param14name, string Param14value, string Param15name, string Param15value, string Param16name, string Param16value, string Param17name, string Param17value, string Param18name, string Param18value, string Param19name, string Param19value, string Param20name, string Param20value, string Param21name, string Param21value, string Param22name, string Param22value, string Param23name, string Param23value, string Param24name, string Param24value, string Param25name, string Param25value, string Param26name, string Param26value, string Param27name, string Param27value, string Param28name, string Param28value, string Param29name, string Param29value, string Param30name, string Param30value, string Rptname, System.Data.DataSet Rptdataset)
     {
-        // paramFields outlives each call, so it is emptied first; otherwise fields from the
-        // previous report would still be in it. This runs before the try, so after a failed call
-        // the collection is empty or holds only the slots added before the failure.
+        // paramFields outlives each call, so it is emptied first, with the current values of the
+        // fields in it; otherwise fields and values from the previous report would still be there.
+        // This runs before the try, so after a failed call the collection is empty or holds only
+        // the slots added before the failure.
+        foreach (CrystalDecisions.Shared.ParameterField field in paramFields)
+        {
+            field.CurrentValues.Clear();
+        }
         paramFields.Clear();
         string CurPath = "";
         // Assigned on both the success path and the catch path, so the return always has a value.

@@ -88,25 +88,25 @@ public class ConnectionClass
             cmd.CommandType = CommandType.StoredProcedure;
             if (ProcedureName == "CandidateUpdate")
             {
-                 cmd.Parameters.Add(new SqlParameter("@CandID", SqlDbType.Int, 0, "CandID"));
+                 cmd.Parameters.Add(new SqlCeParameter("@CandID", SqlDbType.Int, 0, "CandID"));
                  cmd.Parameters["@CandID"].Value = CandID;
-                 cmd.Parameters.Add(new SqlParameter("@First_Name", SqlDbType.VarChar, 20, "First_Name"));
+                 cmd.Parameters.Add(new SqlCeParameter("@First_Name", SqlDbType.VarChar, 20, "First_Name"));
                  cmd.Parameters["@First_Name"].Value = First_Name;
-                 cmd.Parameters.Add(new SqlParameter("@Last_Name", SqlDbType.VarChar, 20, "Last_Name"));
+                 cmd.Parameters.Add(new SqlCeParameter("@Last_Name", SqlDbType.VarChar, 20, "Last_Name"));
                  cmd.Parameters["@Last_Name"].Value = Last_Name;
             }
             else if (ProcedureName == "CandidateDelete")
             {
-                cmd.Parameters.Add(new SqlParameter("@CandID", SqlDbType.Int, 0, "CandID"));
+                cmd.Parameters.Add(new SqlCeParameter("@CandID", SqlDbType.Int, 0, "CandID"));
                 cmd.Parameters["@CandID"].Value = CandID;
             }
             else
             {
                 // Any procedure name other than the two above gets only the two name parameters,
                 // with no CandID.
-                cmd.Parameters.Add(new SqlParameter("@First_Name", SqlDbType.VarChar, 20, "First_Name"));
+                cmd.Parameters.Add(new SqlCeParameter("@First_Name", SqlDbType.VarChar, 20, "First_Name"));
                 cmd.Parameters["@First_Name"].Value = First_Name;
-                cmd.Parameters.Add(new SqlParameter("@Last_Name", SqlDbType.VarChar, 20, "Last_Name"));
+                cmd.Parameters.Add(new SqlCeParameter("@Last_Name", SqlDbType.VarChar, 20, "Last_Name"));
                 cmd.Parameters["@Last_Name"].Value = Last_Name;
             }
             cmd.ExecuteNonQuery();
