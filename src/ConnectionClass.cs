@@ -28,13 +28,19 @@ public class ConnectionClass
         DataView objDV;
         var con = this.pcon();
         con.Open();
-        SqlCeDataAdapter objda = new SqlCeDataAdapter(qry, con);
-        objda.Fill(objDS);
-        objDV = new DataView(objDS.Tables[0]);
-        // Each call replaces these fields, so they hold only the most recent query's results.
-        DtSet = objDS;
-        DtView = objDV;
-        con.Close();
+        try
+        {
+            SqlCeDataAdapter objda = new SqlCeDataAdapter(qry, con);
+            objda.Fill(objDS);
+            objDV = new DataView(objDS.Tables[0]);
+            // Each call replaces these fields, so they hold only the most recent query's results.
+            DtSet = objDS;
+            DtView = objDV;
+        }
+        finally
+        {
+            con.Close();
+        }
         return objDS;
 
     }
@@ -43,9 +49,15 @@ public class ConnectionClass
         DataTable objDT= new DataTable();
         var con = this.pcon();
         con.Open();
-        SqlCeDataAdapter objda = new SqlCeDataAdapter(Qry, con);
-        objda.Fill(objDT);
-        con.Close();
+        try
+        {
+            SqlCeDataAdapter objda = new SqlCeDataAdapter(Qry, con);
+            objda.Fill(objDT);
+        }
+        finally
+        {
+            con.Close();
+        }
         return objDT;
     }
     
