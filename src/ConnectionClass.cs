@@ -1,4 +1,3 @@
-using System.Data.SqlClient;
 using System.Data;
 using System.Configuration;
 using System.Data.SqlServerCe;
