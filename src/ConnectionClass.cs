@@ -13,11 +13,7 @@ public class ConnectionClass
     /// </summary>
     public SqlCeConnection pcon()
     {
-      SqlCeConnection objCon;
-      string conn = ConfigurationManager.AppSettings["GarririxSoftwares"].ToString();
-      objCon = new SqlCeConnection(conn);
-            return objCon;
-        
+        return new SqlCeConnection(ConfigurationManager.AppSettings["GarririxSoftwares"].ToString());
     }
 
     public DataSet DataS(string qry)
